@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class mission_4_pdlRIGHT : MonoBehaviour
+{
+    int pdlright;
+
+    public Text missionText;
+    void Start()
+    {
+        PlayerPrefs.SetInt("PaddleBouncMission4", 0);
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.gameObject.tag == "ball" && PlayerPrefs.GetString("Consec4")=="MIS4" && PlayerPrefs.GetString("Mis4")!="UnLocked")
+        {
+
+            pdlright = PlayerPrefs.GetInt("PaddleBounceMission4");
+
+            if (pdlright < 250)
+            {
+                pdlright++;
+                missionText.text = pdlright + "/250";
+            }
+            PlayerPrefs.SetInt("PaddleBounceMission4", pdlright);
+            if (pdlright >= 250)
+            {
+                PlayerPrefs.SetString("Mission4", "UnLocked");
+                PlayerPrefs.SetString("Mis4", "UnLocked");// After Game Over DIsable Other missions
+                PlayerPrefs.SetString("AfterGameOverMissionAppear", "Mission4");
+                PlayerPrefs.SetString("SelectedMission", "Mission4");
+                
+                missionText.text = "DONE";
+
+            }
+        }
+    }
+}
