@@ -43,7 +43,7 @@ public class BallsGen : MonoBehaviour
         startgameobj.firstgameover = 1;
 
         attack = true;
-        AdManager.Instance.ShowInterstial();
+        AdManager.Instance.ShowInterstiall();
 
         gameplay.SetActive(true);
         GameOverMenu.SetActive(false);
