@@ -32,7 +32,7 @@ public class BallTriggerOn2 : MonoBehaviour
                 rb.velocity = new Vector3(-10f * Time.deltaTime, 0f);
                 i = 1;
             }
-            if (i == 1)
+            else if (i == 1)
             {
                 rb.velocity = new Vector3(-0f * Time.deltaTime, 0f);
                 i = 0;

@@ -64,6 +64,7 @@ public class BallsInitiator : MonoBehaviour
             {
                 newballobj = (GameObject)Instantiate(prefabballs, point.transform.position, point.transform.rotation);
                 newballobj.GetComponent<SpriteRenderer>().sprite = uimanagerobj.spritefornewball;
+                newballobj.GetComponent<SpriteRenderer>().color = uimanagerobj.colorfornewball;
                 k++;
                 newballobj.name = "bbalz" + k;
             }

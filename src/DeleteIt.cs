@@ -43,7 +43,7 @@ public class DeleteIt : MonoBehaviour
             else
             {
                 other.gameObject.transform.position = position;
-                other.gameObject.transform.rotation = Quaternion.Euler(rotation.x, rotation.y, rotation.z);
+                other.gameObject.transform.rotation = rotation;
 
                 other.gameObject.GetComponent<Rigidbody2D>().velocity = velocity;
 

@@ -893,9 +893,7 @@ public class UiManager : MonoBehaviour
         {
             Paddles[0].gameObject.GetComponent<Animator>().enabled = true;
             paddle.gameObject.GetComponent<SpriteRenderer>().material.color = Color.white;
-            // The white pick stores "pdl1", which Start does not match, so the white tint is not
-            // reapplied on the next launch.
-            PlayerPrefs.SetString("selectedpaddle", "pdl1");
+            PlayerPrefs.SetString("selectedpaddle", "white");
             test.text = "White selected";
         }
         if (col == "red")
@@ -914,12 +912,12 @@ public class UiManager : MonoBehaviour
                     PlayerPrefs.SetString("selectedpaddle", "red");
                     paddle.gameObject.GetComponent<SpriteRenderer>().material.color = Color.red;
                     test.text = "UNLOCKED!";
-                    // Example: 600 gems after buying red leaves 350. The red branch does not
-                    // refresh ThisIsGemsText, while the other purchase branches do.
+                    // Example: 600 gems after buying red leaves 350.
                     gems = gems - 250;
                     PlayerPrefs.SetInt("gems", gems);
                     PlayerPrefs.SetString("2b", "true");
                 }
+                ThisIsGemsText.text = gems + string.Empty;
             }
             else
             {

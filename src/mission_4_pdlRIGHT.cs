@@ -8,7 +8,7 @@ public class mission_4_pdlRIGHT : MonoBehaviour
     public Text missionText;
     void Start()
     {
-        PlayerPrefs.SetInt("PaddleBouncMission4", 0);
+        PlayerPrefs.SetInt("PaddleBounceMission4", 0);
     }
 
     private void OnTriggerEnter2D(Collider2D other)
