@@ -41,7 +41,7 @@ public static class Scene
     {
         "ContinueMenu", "GameOverMenu", "pauseMenu", "settingMenu", "MissionMenu", "purchaseMenu", "SkinMenu", "BallsSkinMenu",
         "PaddleSkinMenu", "helpImage", "STOP_BALLS_PAUSE_MENU", "tenballsaddedtxt", "anytxt", "anyt", "soundOffBtn", "FeaturedOBJ",
-        "rotator", "Gameobj"
+        "rotator", "Gameobj", "s"
     };
 
     static readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
