@@ -20,7 +20,7 @@ public abstract class GameTest : IDisposable
     // A fault in any script is logged as an exception, as Unity does.
     public void Dispose()
     {
-        Assert.Equal("", string.Join("\n", Host.Calls.Where(call => call.StartsWith("exception"))));
+        Assert.Empty(Host.Calls.Where(call => call.StartsWith("exception")));
     }
 
     // The next start of the app, with what was saved.

@@ -308,8 +308,10 @@ public class RoundTests : GameTest
         Play("enter Gems ball4");
         Assert.Equal(1, PlayerPrefs.GetInt("gems"));
         Assert.Equal("1", Text("GemsTxt"));
-        Assert.Contains(Host.Objects, o => o.name == "GemTriggerObj(Clone)");
-        Play("wait 0.8");
+        var flying = Host.Objects.First(o => o.name == "GemTriggerObj(Clone)");
+        Play("wait 0.5");
+        Assert.Equal(0.5f, flying.transform.position.y, 1);
+        Play("wait 0.3");
         Assert.DoesNotContain(Host.Objects, o => o.name == "GemTriggerObj(Clone)");
     }
 
@@ -382,11 +384,15 @@ public class RoundTests : GameTest
     {
         PlayerPrefs.SetString("Mission3", "UnLocked");
         PlayerPrefs.SetInt("SecondyMission", 86);
+        PlayerPrefs.SetInt("SecondyyMission", 86);
         var ui = Script<UiManager>();
         Play("click UiManager.l");
         Assert.True(ui);
         Assert.True(Shown("AfterGameOverMissionAppear[2]"));
         Assert.Equal("MIS4", PlayerPrefs.GetString("Consec4"));
+        Play("click UiManager.GameOverMenuFalse");
+        Assert.False(Shown("AfterGameOverMissionAppear[0]"));
+        Assert.True(Shown("AfterGameOverMissionAppear1[0]") && Shown("AfterGameOverMissionAppear1[2]"));
 
         Play("click UiManager.l");
         Assert.False(ui);
