@@ -16,7 +16,7 @@ public static class Program
     {
         Host.Called += call => Console.WriteLine("  " + call);
         Host.Load(Scene.Build);
-        var screen = new Dictionary<GameObject, (bool, string)>();
+        var screen = new Dictionary<GameObject, (bool, string, string)>();
         Print(screen);
         string line;
         while (!Host.Quit && (line = Console.ReadLine()) != null)
@@ -108,15 +108,23 @@ public static class Program
         return null;
     }
 
-    // Prints the shown objects and texts that differ from what was last printed.
-    static void Print(Dictionary<GameObject, (bool, string)> screen)
+    // Prints what differs from what was last printed: the objects shown, hidden or removed, their
+    // texts and looks, and the balls in play. A scene loaded anew prints as at the start.
+    static void Print(Dictionary<GameObject, (bool, string, string)> screen)
     {
+        var objects = new HashSet<GameObject>(Host.Objects.Where(o => o.tag != "ball"));
+        if (!screen.Keys.Any(objects.Contains))
+        {
+            screen.Clear();
+            ballsInPlay = null;
+        }
         var shown = new List<string>();
         var hidden = new List<string>();
-        foreach (var gameObject in Host.Objects.Where(o => o.tag != "ball"))
+        var removed = screen.Keys.Where(o => !objects.Contains(o)).ToList();
+        foreach (var gameObject in objects)
         {
-            var now = (gameObject.activeInHierarchy, gameObject.GetComponent<Text>()?.text);
             bool known = screen.TryGetValue(gameObject, out var before);
+            var now = (gameObject.activeInHierarchy, gameObject.GetComponent<Text>()?.text, known ? before.Item3 : "");
             if (now.Item1 && (!known || !before.Item1))
             {
                 shown.Add(gameObject.name);
@@ -129,6 +137,12 @@ public static class Program
             {
                 Console.WriteLine("  text " + gameObject.name + ": " + now.Item2);
             }
+            string look = Look(gameObject);
+            if (now.Item1 && look != now.Item3)
+            {
+                Console.WriteLine("  look " + gameObject.name + ": " + (look.Length == 0 ? "plain" : look));
+                now.Item3 = look;
+            }
             screen[gameObject] = now;
         }
         if (shown.Count > 0)
@@ -139,7 +153,13 @@ public static class Program
         {
             Console.WriteLine("  hidden: " + string.Join(", ", hidden));
         }
-        int balls = Host.Balls.Count();
+        if (removed.Count > 0)
+        {
+            Console.WriteLine("  removed: " + string.Join(", ", removed.Select(o => o.name)));
+            removed.ForEach(o => screen.Remove(o));
+        }
+        var colours = Host.Balls.Select(b => Name(b.GetComponent<SpriteRenderer>().color)).ToList();
+        string balls = colours.Count + (colours.Count > 0 ? " (" + string.Join(", ", colours.GroupBy(c => c).Select(g => g.Count() + " " + g.Key)) + ")" : "");
         if (balls != ballsInPlay)
         {
             Console.WriteLine("  balls in play: " + balls);
@@ -147,5 +167,60 @@ public static class Program
         }
     }
 
-    static int ballsInPlay = -1;
+    static string ballsInPlay;
+
+    // Where an object is and how it looks, where that differs from a plain object. Reads the
+    // shared material, so that no renderer gets a material of its own by being printed.
+    static string Look(GameObject gameObject)
+    {
+        var parts = new List<string>();
+        string position = gameObject.transform.position.ToString();
+        string scale = gameObject.transform.localScale.ToString();
+        if (position != "(0.00, 0.00, 0.00)")
+        {
+            parts.Add("at " + position);
+        }
+        if (scale != "(1.00, 1.00, 1.00)")
+        {
+            parts.Add("scale " + scale);
+        }
+        var renderer = gameObject.GetComponent<SpriteRenderer>();
+        if (renderer != null)
+        {
+            Describe(parts, renderer.sprite, renderer.color);
+            if (renderer.sharedMaterial != null && renderer.sharedMaterial.color != Color.white)
+            {
+                parts.Add("material " + Name(renderer.sharedMaterial.color));
+            }
+        }
+        var image = gameObject.GetComponent<Image>();
+        if (image != null)
+        {
+            Describe(parts, image.sprite, image.color);
+            if (image.fillAmount != 1f)
+            {
+                parts.Add("fill " + image.fillAmount.ToString("F2", CultureInfo.InvariantCulture));
+            }
+        }
+        return string.Join(", ", parts);
+    }
+
+    static void Describe(List<string> parts, Sprite sprite, Color colour)
+    {
+        if (sprite != null)
+        {
+            parts.Add("sprite " + sprite.name);
+        }
+        if (colour != Color.white)
+        {
+            parts.Add(Name(colour));
+        }
+    }
+
+    // A colour by Unity's name where it equals one, else as Color prints.
+    static string Name(Color colour)
+    {
+        var names = new[] { "white", "yellow", "green", "cyan", "blue", "magenta", "red" };
+        return names.FirstOrDefault(n => (Color)typeof(Color).GetProperty(n).GetValue(null) == colour) ?? colour.ToString();
+    }
 }

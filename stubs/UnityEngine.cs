@@ -668,6 +668,11 @@ namespace UnityEngine
             }
         }
 
+        public Material sharedMaterial
+        {
+            get { return materialField; }
+        }
+
         internal override void Cloned()
         {
             ownMaterial = false;
