@@ -112,7 +112,7 @@ public static class Program
     // texts and looks, and the balls in play. A scene loaded anew prints as at the start.
     static void Print(Dictionary<GameObject, (bool, string, string)> screen)
     {
-        var objects = new HashSet<GameObject>(Host.Objects.Where(o => o.tag != "ball"));
+        var objects = Host.Objects.Where(o => o.tag != "ball").ToList();
         if (!screen.Keys.Any(objects.Contains))
         {
             screen.Clear();
