@@ -43,7 +43,7 @@ public class ExtraBall : MonoBehaviour
 		newObject.name = "balllz"+j;
 
 		rb=(Rigidbody2D)newObject.gameObject.GetComponent<Rigidbody2D>();
-		rb.velocity=new Vector3(0,1*Time.deltaTime*100,0);
+		rb.velocity=new Vector3(0,1*Time.fixedDeltaTime*100,0);
 
 
 		gameObject.SetActive(false);
@@ -56,7 +56,7 @@ public class ExtraBall : MonoBehaviour
 	{
 		newObject=Instantiate(ExtraBal, newballpos.transform.position, newballpos.transform.rotation) as GameObject;
 		rb=(Rigidbody2D)newObject.gameObject.GetComponent<Rigidbody2D>();
-		rb.velocity=new Vector3(0,1*Time.deltaTime*100,0);
+		rb.velocity=new Vector3(0,1*Time.fixedDeltaTime*100,0);
 		
 
 

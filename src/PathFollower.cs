@@ -58,7 +58,7 @@ public class PathFollower : MonoBehaviour
             PlayerPrefs.SetInt("gems", oldgems);
             GameObject.Find("GemsTxt").GetComponent<Text>().text = PlayerPrefs.GetInt("gems") + "";
 
-            Destroy(GameObject.Find(gameObject.transform.parent.name));
+            Destroy(gameObject.transform.parent.gameObject);
 
         }
 

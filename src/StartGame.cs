@@ -142,7 +142,7 @@ public class StartGame : MonoBehaviour
                 GameOverMenu.SetActive(true);
             }
         }
-        else if (PlayerPrefs.GetInt("FouryMission") != 86)
+        else if (PlayerPrefs.GetInt("FouryyMission") != 86)
         {
             if (PlayerPrefs.GetString("Mission4") == 
             
@@ -152,7 +152,7 @@ public class StartGame : MonoBehaviour
                 voice.Play();
                 AfterGameOverMissionAppear1[0].SetActive(false);
                 GameOverMenu.SetActive(true);
-                PlayerPrefs.SetInt("FouryMission", 86);
+                PlayerPrefs.SetInt("FouryyMission", 86);
                 Debug.Log("Foury Mission is 086 in startgame GAMEOVERFALSEMENU FUNCTION");
                 firstgameover = 1;
             }

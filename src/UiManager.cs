@@ -127,8 +127,8 @@ public class UiManager : MonoBehaviour
             RemoveAdsBtn1.SetActive(false);
         }
         // A value other than 1 covers a first run, where the key is missing and reads 0, and any
-        // run after Update has reset the flag to 0. In both cases the daily reward button is
-        // shown.
+        // run after Update has found the reward due again and reset the flag to 0. In both cases
+        // the daily reward button is shown.
         if(PlayerPrefs.GetInt("coolectbtn")!= 1)
         {
             CollectGems.SetActive(true);
@@ -209,8 +209,7 @@ public class UiManager : MonoBehaviour
             MissionButtons[1].GetComponent<Image>().color = Color.white;
             MissionButtons[2].GetComponent<Image>().color = Color.white;
             MissionButtons[3].GetComponent<Image>().color = Color.yellow;
-            // Mission4 layout: children 1 to 15 are yellow, 16 to 29 are green and 31 on are cyan.
-            // Child 30 matches no branch and keeps whatever colour it already had.
+            // Mission4 layout: children 1 to 15 are yellow, 16 to 30 are green and 31 on are cyan.
             foreach (Transform child in BallsOBJ.transform)
             {
                 x++;
@@ -219,7 +218,7 @@ public class UiManager : MonoBehaviour
 
                     child.gameObject.GetComponent<SpriteRenderer>().color = Color.yellow;
                 }
-                else if (x > 15 && x < 30)
+                else if (x > 15 && x <= 30)
                 {
                     child.gameObject.GetComponent<SpriteRenderer>().color = Color.green;
                 }
@@ -231,9 +230,7 @@ public class UiManager : MonoBehaviour
         }
         // Default skin for newly spawned balls when no "selectedball" key matches below.
         spritefornewball = ballMaterials[5];
-        // The Color constructor takes floats in 0 to 1, so these values are far out of range. Each
-        // channel renders as if clamped to 1.
-        colorfornewball = new Color(24, 255, 255, 255);
+        colorfornewball = new Color(24f / 255f, 1f, 1f, 1f);
         ShareBtn.SetActive(true);
         AdManager.Instance.ShowBanner();
         // The selected ball skin runs after the mission colouring, so it overwrites the colours
@@ -345,16 +342,14 @@ public class UiManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Runs every frame, but the body runs only while "coolectbtn" is 1. It resets the flag to 0
-    /// straight away, so the time check happens once per session after a claim. If the check fails,
-    /// the button stays hidden until a later run finds the flag at 0.
+    /// Runs every frame, but the body runs only while "coolectbtn" is 1, from a claim until the
+    /// time check finds the reward due again; then the button shows and the flag goes back to 0.
     /// </summary>
     void Update()
     {
          
         if (PlayerPrefs.GetInt("coolectbtn") == 1)
         {   
-            PlayerPrefs.SetInt("coolectbtn",0);
             // Hours are multiplied by 60, which makes these values minutes. The 720 threshold
             // therefore means 12 hours within the day. Example: a claim at 8 and a check at 21
             // gives 1260 - 480 = 780, which is more than 720, so the button shows.
@@ -369,7 +364,7 @@ public class UiManager : MonoBehaviour
             // reward available again.
             if (newday > oldday || newhour - oldhour > 720)
             {
-                
+                PlayerPrefs.SetInt("coolectbtn",0);
                 CollectGems.SetActive(true);
             }
         }
@@ -531,7 +526,7 @@ public class UiManager : MonoBehaviour
 
                         child.gameObject.GetComponent<SpriteRenderer>().color = Color.yellow;
                     }
-                    else if (x > 15 && x < 30)
+                    else if (x > 15 && x <= 30)
                     {
                         child.gameObject.GetComponent<SpriteRenderer>().color = Color.green;
                     }
@@ -1302,7 +1297,7 @@ public class UiManager : MonoBehaviour
             AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), "Can you beat my score?  Get it from here! https://apps.example/details?id=com.examplegames.colorballzpaddle&hl=en");
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share your new score");

@@ -20,7 +20,7 @@ public class triggerballs : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Turns 10° on each axis every frame, so the spin speed depends on frame rate.
-        transform.Rotate(10, 10, 10);
+        // Turns 600° a second on each axis, 10° a frame at 60 fps.
+        transform.Rotate(600 * Time.deltaTime, 600 * Time.deltaTime, 600 * Time.deltaTime);
     }
 }

@@ -55,6 +55,18 @@ public class MenuTests : GameTest
         Assert.Equal("100", Text("GemsTxt"));
         Assert.DoesNotContain(Host.Objects, o => o.name == "CollectGemsPrefab(Clone)");
         Assert.False(Shown("CollectGems"));
+
+        Relaunch();
+        Play("wait 0.05");
+        Assert.False(Shown("CollectGems"));
+    }
+
+    [Fact]
+    public void Two_rewards_claimed_in_one_frame_each_remove_their_own_flight()
+    {
+        Play("click UiManager.CollectGemsFunc", "click UiManager.CollectGemsFunc", "wait 3");
+        Assert.Equal(200, PlayerPrefs.GetInt("gems"));
+        Assert.DoesNotContain(Host.Objects, o => o.name == "CollectGemsPrefab(Clone)");
     }
 
     [Fact]
@@ -198,6 +210,7 @@ public class MenuTests : GameTest
         Play("click UiManager.ShareBtnPress", "click UiManager.ShareBtnPress", "wait 0.5");
         Assert.Equal(1, Count("screenshot: screenshot.png"));
         Assert.Contains(Host.Calls, c => c.StartsWith("android: android.content.Intent.putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://"));
+        Assert.Contains("android: android.content.Intent.setType(image/png)", Host.Calls);
         Assert.Contains(Host.Calls, c => c.StartsWith("android: com.unity3d.player.UnityPlayer.currentActivity.startActivity"));
         Assert.Equal(49, Script<StartGame>().totalballs);
 
