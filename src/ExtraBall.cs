@@ -42,7 +42,7 @@ public class ExtraBall : MonoBehaviour
 		newObject.GetComponent<SpriteRenderer>().color=uimanagerobj.colorfornewball;
 		newObject.name = "balllz"+j;
 
-		rb=(Rigidbody2D)newObject.gameObject.GetComponent<Rigidbody2D>();
+		rb=newObject.gameObject.GetComponent<Rigidbody2D>();
 		rb.velocity=new Vector3(0,1*Time.fixedDeltaTime*100,0);
 
 
@@ -55,7 +55,7 @@ public class ExtraBall : MonoBehaviour
 	void born ()
 	{
 		newObject=Instantiate(ExtraBal, newballpos.transform.position, newballpos.transform.rotation) as GameObject;
-		rb=(Rigidbody2D)newObject.gameObject.GetComponent<Rigidbody2D>();
+		rb=newObject.gameObject.GetComponent<Rigidbody2D>();
 		rb.velocity=new Vector3(0,1*Time.fixedDeltaTime*100,0);
 		
 

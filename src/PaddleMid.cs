@@ -13,7 +13,7 @@ public class PaddleMid : MonoBehaviour
     {
         if (other.gameObject.tag == "ball")
         {
-            rb = (Rigidbody2D)other.gameObject.GetComponent<Rigidbody2D>();
+            rb = other.gameObject.GetComponent<Rigidbody2D>();
             rb.velocity = new Vector3(10, 5, 0);
         }
     }

@@ -12,7 +12,7 @@ public class fourpuch : MonoBehaviour
     {
         if (other.gameObject.tag == "ball")
         {
-            rb = (Rigidbody2D)other.gameObject.GetComponent<Rigidbody2D>();
+            rb = other.gameObject.GetComponent<Rigidbody2D>();
             Vector2 leftforce = new Vector2(-50f*Time.deltaTime*100, 4f  );
             rb.AddForce(leftforce);
 

@@ -13,7 +13,7 @@ public class gb2 : MonoBehaviour
         if (other.gameObject.tag == "ball")
         {
             other.gameObject.GetComponent<TrailRenderer>().enabled = true;
-            rb = (Rigidbody2D)other.gameObject.GetComponent<Rigidbody2D>();
+            rb = other.gameObject.GetComponent<Rigidbody2D>();
             rb.velocity = new Vector3(0,0,0);
             rb.velocity = new Vector3(100 * Time.deltaTime, 0,0);
         }

@@ -12,7 +12,7 @@ public class paddleLeft : MonoBehaviour
     {
         if (other.gameObject.tag == "ball")
         {
-            rb = (Rigidbody2D)other.gameObject.GetComponent<Rigidbody2D>();
+            rb = other.gameObject.GetComponent<Rigidbody2D>();
             rb.velocity = new Vector3(-5, 5 , 0);
         }
     }
