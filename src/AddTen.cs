@@ -23,7 +23,7 @@ public class AddTen : MonoBehaviour
     public GameObject point;
     public Text TENBALLS_text;
     public GameObject prefabballs;
-    int k = 200;
+    int ballNumber = 200;
     GameObject newballobj;
     public GameObject tenballsaddedtxt;
     public GameObject addbtn;
@@ -87,9 +87,9 @@ public class AddTen : MonoBehaviour
                     newballobj.GetComponent<SpriteRenderer>().sprite = uimanagerobj.spritefornewball;
                     newballobj.GetComponent<SpriteRenderer>().color = uimanagerobj.colorfornewball;
 
-                    // k starts at 200, so these balls are named bbalz201, bbalz202 and so on.
-                    k++;
-                    newballobj.name = "bbalz" + k;
+                    // ballNumber starts at 200, so these balls are named bbalz201, bbalz202 and so on.
+                    ballNumber++;
+                    newballobj.name = "bbalz" + ballNumber;
                 }
                 // totalballs must rise by the same 10 that were spawned. Hiding addbtn limits this
                 // to one grant per showing of the button.

@@ -23,7 +23,7 @@ public class BallsInitiator : MonoBehaviour
     public GameObject anytxt;
     public UiManager uimanagerobj;
     GameObject newballobj;
-    int k = 90;
+    int ballNumber = 90;
     void Start()
     {
 
@@ -59,14 +59,14 @@ public class BallsInitiator : MonoBehaviour
             if (PlayerPrefs.GetString("selectedball") == "drop")
             { uimanagerobj.spritefornewball = uimanagerobj.ballMaterials[5]; uimanagerobj.colorfornewball = Color.green; }
 
-            // k starts at 90, so the first use names balls bbalz91 to bbalz100.
+            // ballNumber starts at 90, so the first use names balls bbalz91 to bbalz100.
             for (int i = 0; i < 10; i++)
             {
                 newballobj = (GameObject)Instantiate(prefabballs, point.transform.position, point.transform.rotation);
                 newballobj.GetComponent<SpriteRenderer>().sprite = uimanagerobj.spritefornewball;
                 newballobj.GetComponent<SpriteRenderer>().color = uimanagerobj.colorfornewball;
-                k++;
-                newballobj.name = "bbalz" + k;
+                ballNumber++;
+                newballobj.name = "bbalz" + ballNumber;
             }
             // The gate stays active for 0.1 s, so every ball entering in that window spawns
             // another ten.

@@ -3,7 +3,7 @@ using UnityEngine;
 public class ExtraBall : MonoBehaviour
 {
 	GameObject newObject;
-	int j =0;
+	int ballNumber =0;
 	public UiManager uimanagerobj;
 	Rigidbody2D rb;
 	void Start () {
@@ -36,11 +36,11 @@ public class ExtraBall : MonoBehaviour
 	{
         anytxt.SetActive(false);
 
-        j++;
+        ballNumber++;
 		  newObject=Instantiate(ExtraBal, newballpos.transform.position, newballpos.transform.rotation) as GameObject;
 		newObject.GetComponent<SpriteRenderer>().sprite=uimanagerobj.spritefornewball;
 		newObject.GetComponent<SpriteRenderer>().color=uimanagerobj.colorfornewball;
-		newObject.name = "balllz"+j;
+		newObject.name = "balllz"+ballNumber;
 
 		rb=newObject.gameObject.GetComponent<Rigidbody2D>();
 		rb.velocity=new Vector3(0,1*Time.fixedDeltaTime*100,0);

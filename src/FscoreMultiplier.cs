@@ -27,7 +27,7 @@ public class FscoreMultiplier : MonoBehaviour
     private string RedColor;
     private string c;
 
-    private int playerprefs_for_score;
+    private int hits;
     public Text missionText;
     void Awake()
     {
@@ -60,17 +60,17 @@ public class FscoreMultiplier : MonoBehaviour
             // "UnLocked".
             if (PlayerPrefs.GetString("Consec3") == "MIS3" && PlayerPrefs.GetString("Mission3") != "UnLocked")
             {
-                playerprefs_for_score = PlayerPrefs.GetInt("ScoreIncreaser");
+                hits = PlayerPrefs.GetInt("ScoreIncreaser");
                 // The count is capped at 250, so the label never reads past "250/250".
-                if (playerprefs_for_score < 250)
+                if (hits < 250)
                 {
-                    playerprefs_for_score += 1;
+                    hits += 1;
                 }
-                missionText.text = playerprefs_for_score + "/250";
-                PlayerPrefs.SetInt("ScoreIncreaser", playerprefs_for_score);
+                missionText.text = hits + "/250";
+                PlayerPrefs.SetInt("ScoreIncreaser", hits);
                 // Reaching 250 is one-way: Mission3 becomes "UnLocked", so later hits skip this
                 // whole block.
-                if (playerprefs_for_score >= 250)
+                if (hits >= 250)
                 {
                     PlayerPrefs.SetString("Mission3", "UnLocked");
                     PlayerPrefs.SetString("SelectedMission", "Mission3");
@@ -80,31 +80,31 @@ public class FscoreMultiplier : MonoBehaviour
                 }
             }
             // A colour outside the ladder falls through as "white" and becomes yellow.
-            string fscolorhai = "white";
-            Color a = other.gameObject.GetComponent<SpriteRenderer>().color;
+            string colorName = "white";
+            Color color = other.gameObject.GetComponent<SpriteRenderer>().color;
 
 
             // These are exact Color comparisons, so a tinted or blended colour matches none of
             // them. The ladder runs white, yellow, green, cyan, blue, magenta, red, and a red ball
             // stays red.
-            if (a == Color.white)
-                fscolorhai = "white";
-            if (a == Color.yellow)
-                fscolorhai = "yellow";
-            if (a == Color.green)
-                fscolorhai = "green";
-            if (a == Color.cyan)
-                fscolorhai = "cyan";
-            if (a == Color.blue)
-                fscolorhai = "blue";
-            if (a == Color.magenta)
-                fscolorhai = "red";
-            if (a == Color.red)
-                fscolorhai = "red";
+            if (color == Color.white)
+                colorName = "white";
+            if (color == Color.yellow)
+                colorName = "yellow";
+            if (color == Color.green)
+                colorName = "green";
+            if (color == Color.cyan)
+                colorName = "cyan";
+            if (color == Color.blue)
+                colorName = "blue";
+            if (color == Color.magenta)
+                colorName = "red";
+            if (color == Color.red)
+                colorName = "red";
 
             // The sprite and trail material are recoloured together so the trail matches the ball.
             // ballrunning scores by this sprite colour.
-            switch (fscolorhai)
+            switch (colorName)
             {
                 case "white":
                     other.gameObject.GetComponent<SpriteRenderer>().color = Color.yellow;

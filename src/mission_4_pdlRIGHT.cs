@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class mission_4_pdlRIGHT : MonoBehaviour
 {
-    int pdlright;
+    int bounces;
 
     public Text missionText;
     void Start()
@@ -16,15 +16,15 @@ public class mission_4_pdlRIGHT : MonoBehaviour
         if (other.gameObject.tag == "ball" && PlayerPrefs.GetString("Consec4")=="MIS4" && PlayerPrefs.GetString("Mis4")!="UnLocked")
         {
 
-            pdlright = PlayerPrefs.GetInt("PaddleBounceMission4");
+            bounces = PlayerPrefs.GetInt("PaddleBounceMission4");
 
-            if (pdlright < 250)
+            if (bounces < 250)
             {
-                pdlright++;
-                missionText.text = pdlright + "/250";
+                bounces++;
+                missionText.text = bounces + "/250";
             }
-            PlayerPrefs.SetInt("PaddleBounceMission4", pdlright);
-            if (pdlright >= 250)
+            PlayerPrefs.SetInt("PaddleBounceMission4", bounces);
+            if (bounces >= 250)
             {
                 PlayerPrefs.SetString("Mission4", "UnLocked");
                 PlayerPrefs.SetString("Mis4", "UnLocked");// After Game Over DIsable Other missions

@@ -23,15 +23,15 @@ public class paddlecontroller : MonoBehaviour
 
             if (PlayerPrefs.GetString("Mission2") != "UnLocked")
             {
-                playerprefs_for_pdl = PlayerPrefs.GetInt("PaddleBounce");
+                bounces = PlayerPrefs.GetInt("PaddleBounce");
 
-                if (playerprefs_for_pdl < 250)
+                if (bounces < 250)
                 {
-                    playerprefs_for_pdl++;
-                    missionText.text = playerprefs_for_pdl + "/250";
+                    bounces++;
+                    missionText.text = bounces + "/250";
                 }
-                PlayerPrefs.SetInt("PaddleBounce", playerprefs_for_pdl);
-                if (playerprefs_for_pdl >= 250)
+                PlayerPrefs.SetInt("PaddleBounce", bounces);
+                if (bounces >= 250)
                 {
                     PlayerPrefs.SetString("Mission2", "UnLocked");
 
@@ -60,7 +60,7 @@ public class paddlecontroller : MonoBehaviour
     public ParticleSystem s;
 
     public Text missionText;
-    int playerprefs_for_pdl = 0;
+    int bounces = 0;
     void Update()
     {
     }
