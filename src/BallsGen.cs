@@ -17,10 +17,10 @@ public class BallsGen : MonoBehaviour
 {
     public UiManager uimanagerobj;
     public GameObject FeaturedOBJ;
-    public static bool attack = false;
+    public static bool continued = false;
     public GameObject Menu;
     public GameObject GameOverMenu;
-    int k = 300;
+    int ballNumber = 300;
     GameObject newballobj;
     public GameObject prefabballs;
     public GameObject point;
@@ -30,10 +30,10 @@ public class BallsGen : MonoBehaviour
     public GameObject BallsObj;
     public GameObject gameplay;
     /// <summary>
-    /// attack is static, so it is reset on each scene load and set true once a continue happens.
+    /// continued is static, so it is reset on each scene load and set true once a continue happens.
     /// </summary>
     void Start()
-    {attack = false;
+    {continued = false;
     }
     void OnTriggerEnter2D(Collider2D other)
     {
@@ -42,7 +42,7 @@ public class BallsGen : MonoBehaviour
         startgameobj.totalballs = startgameobj.totalballs + 15;
         startgameobj.firstgameover = 1;
 
-        attack = true;
+        continued = true;
         AdManager.Instance.ShowInterstiall();
 
         gameplay.SetActive(true);
@@ -78,14 +78,14 @@ public class BallsGen : MonoBehaviour
             if (PlayerPrefs.GetString("selectedball") == "drop")
             { uimanagerobj.spritefornewball = uimanagerobj.ballMaterials[5]; uimanagerobj.colorfornewball = Color.green; }
 
-            // k starts at 300, so the first use names balls bbalz301 to bbalz315.
+            // ballNumber starts at 300, so the first use names balls bbalz301 to bbalz315.
             for (int i = 0; i < 15; i++)
             {
                 newballobj = (GameObject)Instantiate(prefabballs, point.transform.position, point.transform.rotation);
-                k++;
+                ballNumber++;
                 newballobj.GetComponent<SpriteRenderer>().sprite = uimanagerobj.spritefornewball;
                 newballobj.GetComponent<SpriteRenderer>().color = uimanagerobj.colorfornewball;
-                newballobj.name = "bbalz" + k;
+                newballobj.name = "bbalz" + ballNumber;
             }
             FeaturedOBJ.SetActive(true);
             startgameobj.firstgameover = 1;

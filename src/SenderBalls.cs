@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SenderBalls : MonoBehaviour
 {
-    int l=0;
+    int sends=0;
     [Header("KeepsOnOff")]
     public GameObject TwoWayPoint;
     [Space(10)]
@@ -11,7 +11,7 @@ public class SenderBalls : MonoBehaviour
     public DeleteIt bc;
     
      float timer;
-    int fifthBoundy=0;
+    int secondHalf=0;
 
     public DeleteItThree OBJDeleteItThree;
     public DeleteIttwo OBJDeleteIttwo;
@@ -59,7 +59,7 @@ public class SenderBalls : MonoBehaviour
          if (ScriptStartGameObj.falledballs> ScriptStartGameObj.totalballs/2)
          {
             speedSender = 2f;
-            fifthBoundy=1;
+            secondHalf=1;
          }
          
 
@@ -70,16 +70,16 @@ public class SenderBalls : MonoBehaviour
     }
     void ON()
     {
-        l++;
+        sends++;
        firstsender.gameObject.SetActive(true) ;
         c.gameObject.SetActive(true);
-        if(l>3 && l<15)
+        if(sends>3 && sends<15)
         {
             c.gameObject.SetActive(false);
-            l=0;
+            sends=0;
         }
        
-        if (fifthBoundy == 0)
+        if (secondHalf == 0)
         {
             OBJaddforce.slowu = Random.Range(0, 6);
         }

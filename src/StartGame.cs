@@ -36,7 +36,7 @@ public class StartGame : MonoBehaviour
     public Text ScoreForGM;
     public GameObject Logo;
     public GameObject addballstxt;
-    int kl;
+    int hideonce;
     Vector2 firstPressPos;
     Vector2 secondPressPos;
     public GameObject Gameobj;
@@ -45,7 +45,7 @@ public class StartGame : MonoBehaviour
     public GameObject dragicon;
     public GameObject gameplay;
     public GameObject dragtxt;
-    float timeleftt = 15;
+    float secondsLeft = 15;
     public Text timeleft;
     // Use this for initialization
     void Start()
@@ -67,7 +67,7 @@ public class StartGame : MonoBehaviour
         firstgameover = 0;
         trigonce = 0;
         pausebtn.SetActive(false);
-        BallsGen.attack = false;
+        BallsGen.continued = false;
         StartGameBtn.SetActive(true);
         // The round ends when falledballs reaches exactly this count.
         totalballs = 39;
@@ -89,7 +89,7 @@ public class StartGame : MonoBehaviour
         firstgameover = 0;
         trigonce = 0;
         pausebtn.SetActive(false);
-        BallsGen.attack = false;
+        BallsGen.continued = false;
     }
     public void OpenUnlockMenu()
     {
@@ -175,7 +175,7 @@ public class StartGame : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
         ContinueMenu.SetActive(true);
-        yield return new WaitUntil(() => timeleftt < 0);
+        yield return new WaitUntil(() => secondsLeft < 0);
         firstgameover = 1;
 
     }
@@ -205,7 +205,7 @@ public class StartGame : MonoBehaviour
         // A continue was taken. trigonce limits this to once until gameplayoff resets it. Setting
         // 1 here means the next time every ball falls, the game-over screen appears with no second
         // continue offer.
-        if (BallsGen.attack && trigonce == 0)
+        if (BallsGen.continued && trigonce == 0)
         {
             trigonce = 1;
             StopCoroutine("wait");
@@ -290,17 +290,17 @@ public class StartGame : MonoBehaviour
                     GameOverMenu.SetActive(true);
                 }
             }
-            // First time all balls are down: count down from 15 s using frame time. kl hides
+            // First time all balls are down: count down from 15 s using frame time. hideonce hides
             // gameplay only once, and waitonce starts the coroutine only once.
             if (firstgameover == 0)
             {
-                if (kl == 0)
+                if (hideonce == 0)
                 {
                     gameplay.SetActive(false);
-                    kl++;
+                    hideonce++;
                 }
-                timeleftt -= Time.deltaTime;
-                timeleft.text = "" + timeleftt;
+                secondsLeft -= Time.deltaTime;
+                timeleft.text = "" + secondsLeft;
                 if (waitonce == 0)
                 {
                     StartCoroutine("wait");
